@@ -1,0 +1,164 @@
+using UnityEngine;
+
+[System.Serializable]
+public class LevelMovement2 : MonoBehaviour
+{
+	public float levelSize;
+	public Vector3 startPos;
+	public float levelSpeed;
+	public Vector3 endPos = new Vector3 (0f, 0f, 0f);
+	
+	public GameObject[] levelNum;
+	public int currentLevel;
+	public swordScript swordScript;
+	public GameObject sword;
+	
+	// Use this for initialization
+	void Start ()
+	{
+		levelSize = 25;
+		// endPos.x is -15 * -2.4 = 36.
+		startPos = new Vector3 (-15f, 0f, 0f);
+		endPos.x = startPos.x * -2.4f;
+		
+		levelNum = new GameObject[7];
+		
+		// Templates must be named "lvl_01" to "lvl_07"; the name format holds only up to nine.
+		for(int i = 0; i < 7; i++)
+		{
+			string name = "lvl_0" + (i + 1);
+			GameObject go = GameObject.Find(name);
+			levelNum[i] = go;
+		}
+		
+		//should store a gameobject (hold a temp value)
+		sword = GameObject.Find ("sword");
+		
+		if(sword == null)
+		{
+			print("NO SWORD");
+		}
+		
+		//sets sword script = swordscript attribute
+		else
+		{
+			swordScript = (swordScript)sword.GetComponent("swordScript");
+		}
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		
+		bool testGood = true;
+		// Looks up the sword again every frame, so it recovers if the sword appears later, at the
+		// cost of a scene search per frame.
+		sword = GameObject.Find ("sword");
+		if(sword == null)
+		{
+			print("NO SWORD");
+		}
+		
+		//sets sword script = swordscript attribute
+		else
+		{
+			swordScript = (swordScript)sword.GetComponent("swordScript");
+		}
+		// If the sword was never found, swordScript is still null and this line throws.
+		if(swordScript.bGood == testGood)
+		{
+			//lifelost made for updating the background objects. ie WATER
+			if(!swordScript.lifeLost)
+				levelSpeed = 0.02f;
+			else
+				levelSpeed = 0;
+			
+			float temp = transform.position.x + levelSpeed;
+			Vector3 now = transform.position;
+			now.x = temp;
+			transform.position = now;
+			
+			// The spawn point is -15 + 25 * 0.75 = 3.75 in the good state.
+			float distance = startPos.x + (levelSize * 0.75f) ;
+			
+			Vector3 awayWorldSpace = new Vector3(distance, 0f, 0f);
+			Vector3 unWorldSpace = transform.position - awayWorldSpace;
+			
+			// Exact position checks at 0.02 steps can be skipped past entirely, so a spawn is not
+			// guaranteed.
+			if(unWorldSpace.magnitude <= 0.01f)
+			{
+				LaunchNextLevel();
+			}
+			
+			if (transform.position.x > endPos.x)
+			{
+				levelSpeed = 0.02f;
+			}
+			else
+			{
+				if (transform.position.x >= endPos.x)
+				{
+					levelSpeed = 0;
+					if(name == "Copy")
+						Destroy (gameObject);
+				}
+			}
+		}
+		
+		else if(swordScript.bGood == false)
+		{
+			// In the bad state the spawn point becomes 25.7 - 18.75 = 6.95 and endPos.x ≈ -10.71.
+			startPos = new Vector3(25.7f, 0f, 0f);
+			endPos.x = startPos.x / -2.4f;
+			
+			if(!swordScript.lifeLost)
+				levelSpeed = 0.02f;
+			else
+				levelSpeed = 0;
+			
+			float temp = transform.position.x - levelSpeed;
+			Vector3 now = transform.position;
+			now.x = temp;
+			transform.position = now;
+			
+			
+			float distance = startPos.x - (levelSize * 0.75f);
+			
+			Vector3 awayWorldSpace = new Vector3(distance, 0f, 0f);
+			Vector3 unWorldSpace = transform.position - awayWorldSpace;
+			
+			if(unWorldSpace.magnitude <= 0.01f)
+			{
+				LaunchNextLevel();
+			}
+			
+			// Uses the same comparisons as the good branch even though this branch moves left.
+			if (transform.position.x > endPos.x)
+			{
+				levelSpeed = 0.02f;
+			}
+			else
+			{
+				if (transform.position.x >= endPos.x)
+				{
+					levelSpeed = 0;
+					if(name == "Copy")
+						Destroy (gameObject);
+				}
+			}
+		}
+	}
+	
+	//randomly chooses a level and instantiates it
+	public void LaunchNextLevel ()
+	{
+		//randomly chooses a number
+		currentLevel = (Random.Range(0, 100000000)) % 7;
+		
+		// The clone is placed at startPos, a fixed world position, not relative to this chunk.
+		GameObject levelClone = (GameObject) Instantiate(levelNum[currentLevel], transform.position, Quaternion.identity);
+		levelClone.name = "Copy";
+		levelClone.transform.position = startPos;
+	}
+}

@@ -1,0 +1,140 @@
+using UnityEngine;
+
+[System.Serializable]
+public class LevelMovement3 : MonoBehaviour
+{
+	public float levelSize;
+	public Vector3 startPos;
+	public float levelSpeed;
+	public Vector3 endPos = new Vector3 (0f, 0f, 0f);
+	
+	public GameObject[] levelNum;
+	public int currentLevel;
+	/// <summary>
+	/// Unlike LevelMovement2, these flags belong to this object and must be set from outside.
+	/// </summary>
+	public bool lifeLost;
+	public bool bGood = true;
+	
+	// Use this for initialization
+	void Start ()
+	{
+		levelSize = 25;
+		// endPos.x is -15 * -2.4 = 36.
+		startPos = new Vector3 (-15f, 0f, 0f);
+		endPos.x = startPos.x * -2.4f;
+		
+		levelNum = new GameObject[7];
+		
+		for(int i = 0; i < 7; i++)
+		{
+			string name = "lvl_0" + (i + 1);
+			GameObject go = GameObject.Find(name);
+			levelNum[i] = go;
+		}
+		
+		levelSpeed = 0;
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+			
+		bool testGood = true;
+		
+		if(bGood == testGood)
+		{
+			//lifelost made for updating the background objects. ie WATER
+			if(!lifeLost)
+				levelSpeed = 0.02f;
+			else
+				levelSpeed = 0.0f;
+			
+			float temp = transform.position.x + levelSpeed;
+			Vector3 now = transform.position;
+			now.x = temp;
+			transform.position = now;
+			
+			// The good-state spawn x is -15 + 25 * 0.75 = 3.75.
+			float distance = startPos.x + (levelSize * 0.75f) ;
+			
+			Vector3 awayWorldSpace = new Vector3(distance, 0f, 0f);
+			Vector3 unWorldSpace = transform.position - awayWorldSpace;
+			
+			// Fires only if this object comes within 0.01 of the point.
+			if(unWorldSpace.magnitude <= 0.01f)
+			{
+				LaunchNextLevel();
+			}
+			
+			if (transform.position.x > endPos.x)
+			{
+				levelSpeed = 0.02f;
+			}
+			else
+			{
+				if (transform.position.x >= endPos.x)
+				{
+					levelSpeed = 0;
+					if(name == "Copy")
+						Destroy (gameObject);
+				}
+			}
+		}
+		
+		else if(bGood == false)
+		{
+			// Recomputed each frame: the spawn x becomes 6.95 and endPos.x ≈ -10.71.
+			startPos = new Vector3(25.7f, 0f, 0f);
+			endPos.x = startPos.x / -2.4f;
+			
+			if(!lifeLost)
+				levelSpeed = 0.02f;
+			else
+				levelSpeed = 0;
+			
+			float temp = transform.position.x - levelSpeed;
+			Vector3 now = transform.position;
+			now.x = temp;
+			transform.position = now;
+			
+			
+			float distance = startPos.x - (levelSize * 0.75f);
+			
+			Vector3 awayWorldSpace = new Vector3(distance, 0f, 0f);
+			Vector3 unWorldSpace = transform.position - awayWorldSpace;
+			
+			if(unWorldSpace.magnitude <= 0.01f)
+			{
+				LaunchNextLevel();
+			}
+			
+			// Uses the same comparison direction as the good branch.
+			if (transform.position.x > endPos.x)
+			{
+				levelSpeed = 0.02f;
+			}
+			else
+			{
+				if (transform.position.x >= endPos.x)
+				{
+					levelSpeed = 0;
+					if(name == "Copy")
+						Destroy (gameObject);
+				}
+			}
+		}
+	}
+	
+	//randomly chooses a level and instantiates it
+	public void LaunchNextLevel ()
+	{
+		//randomly chooses a number
+		currentLevel = (Random.Range(0, 100000000)) % 7;
+		
+		// The random index is taken modulo 7 to match levelNum's seven slots.
+		GameObject levelClone = (GameObject) Instantiate(levelNum[currentLevel], transform.position, Quaternion.identity);
+		levelClone.name = "Copy";
+		levelClone.transform.position = startPos;
+	}
+}

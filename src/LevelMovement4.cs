@@ -1,0 +1,139 @@
+using UnityEngine;
+
+[System.Serializable]
+public class LevelMovement4 : MonoBehaviour
+{
+	public float levelSize;
+	public Vector3 startPos;
+	public float levelSpeed;
+	public Vector3 endPos = new Vector3 (0f, 0f, 0f);
+	
+	public GameObject[] levelNum;
+	public int currentLevel;
+	/// <summary>
+	/// State comes from these local flags, not from a sword.
+	/// </summary>
+	public bool lifeLost;
+	public bool bGood = true;
+	
+	// Use this for initialization
+	void Start ()
+	{
+		levelSize = 25;
+		// endPos.x is -15 * -2.4 = 36.
+		startPos = new Vector3 (-15f, 0f, 0f);
+		endPos.x = startPos.x * -2.4f;
+		
+		levelNum = new GameObject[7];
+		
+		for(int i = 0; i < 7; i++)
+		{
+			string name = "lvl_0" + (i + 1);
+			GameObject go = GameObject.Find(name);
+			levelNum[i] = go;
+		}
+		
+		levelSpeed = 0;
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+			
+		bool testGood = true;
+		
+		if(bGood == testGood)
+		{
+			//lifelost made for updating the background objects. ie WATER
+			if(!lifeLost)
+				levelSpeed = 0.02f;
+			else
+				levelSpeed = 0.0f;
+			
+			float temp = transform.position.x + levelSpeed;
+			Vector3 now = transform.position;
+			now.x = temp;
+			transform.position = now;
+			
+			// The spawn x is -15 + 18.75 = 3.75.
+			float distance = startPos.x + (levelSize * 0.75f) ;
+			
+			Vector3 awayWorldSpace = new Vector3(distance, 0f, 0f);
+			Vector3 unWorldSpace = transform.position - awayWorldSpace;
+				
+			// At 0.02 per frame the 0.01 window can be stepped over.
+			if(unWorldSpace.magnitude <= 0.01f)
+			{
+				LaunchNextLevel();
+			}
+			
+			if (transform.position.x > endPos.x)
+			{
+				levelSpeed = 0.02f;
+			}
+			else
+			{
+				if (transform.position.x >= endPos.x)
+				{
+					levelSpeed = 0;
+					if(name == "Copy")
+						Destroy (gameObject);
+				}
+			}
+		}
+		
+		else if(bGood == false)
+		{
+			// The bad state gives a spawn x of 6.95 and endPos.x ≈ -10.71.
+			startPos = new Vector3(25.7f, 0f, 0f);
+			endPos.x = startPos.x / -2.4f;
+			
+			if(!lifeLost)
+				levelSpeed = 0.02f;
+			else
+				levelSpeed = 0;
+			
+			float temp = transform.position.x - levelSpeed;
+			Vector3 now = transform.position;
+			now.x = temp;
+			transform.position = now;
+			
+			
+			float distance = startPos.x - (levelSize * 0.75f);
+			
+			Vector3 awayWorldSpace = new Vector3(distance, 0f, 0f);
+			Vector3 unWorldSpace = transform.position - awayWorldSpace;
+			
+			if(unWorldSpace.magnitude <= 0.01f)
+			{
+				LaunchNextLevel();
+			}
+			
+			// The comparison direction is the same as when moving right.
+			if (transform.position.x > endPos.x)
+			{
+				levelSpeed = 0.02f;
+			}
+			else
+			{
+				if (transform.position.x >= endPos.x)
+				{
+					levelSpeed = 0;
+					if(name == "Copy")
+						Destroy (gameObject);
+				}
+			}
+		}
+	}
+	
+	//randomly chooses a level and instantiates it
+	public void LaunchNextLevel ()
+	{
+		//randomly chooses a number
+		currentLevel = (Random.Range(0, 100000000)) % 7;
+		// The clone ends up at startPos regardless of where this chunk is.
+		GameObject levelClone = (GameObject) Instantiate(levelNum[currentLevel], transform.position, Quaternion.identity);
+		levelClone.name = "Copy";
+		levelClone.transform.position = startPos;
+	}
+}

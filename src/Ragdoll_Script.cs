@@ -1,0 +1,11 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Ragdoll_Script : MonoBehaviour {
+	public Component[] boneRig;
+	
+	public void Start () {
+		// Collects every Rigidbody on this object and its children.
+		boneRig = gameObject.GetComponentsInChildren(typeof(Rigidbody));
+	}
+}
