@@ -1,0 +1,179 @@
+// The jobs of the game's scripts, driven through the example's scenes with typed commands.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class GameTests
+{
+	static void Type (params string[] lines)
+	{
+		foreach (string line in lines)
+			Program.Command (line);
+	}
+	
+	// From the menu, the first button loads the game.
+	static swordScript Play ()
+	{
+		Program.Start ();
+		Type ("click 900 425");
+		return GameObject.Find ("sword").GetComponent<swordScript> ();
+	}
+	
+	// The mouse moves 1.62 left or right of the camera for a frame; a frame later the sword is there.
+	static void SwordSideways (string mouseX)
+	{
+		Type ("mouse " + mouseX + " 360", "frames 1", "mouse 640 360", "frames 1");
+	}
+	
+	[Fact]
+	public void MenuButtonsLoadTheGameAndTheInstructionsWhoseButtonLoadsTheMenu ()
+	{
+		Play ();
+		Assert.NotNull (GameObject.Find ("sword"));
+		Program.Start ();
+		Type ("click 560 450");
+		Assert.NotNull (GameObject.Find ("Instructions"));
+		Type ("click 378 517");
+		Assert.NotNull (GameObject.Find ("Menu"));
+	}
+	
+	[Fact]
+	public void SkinnedPlayButtonPrintsPressed ()
+	{
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter ();
+		Console.SetOut (output);
+		Program.Start ();
+		Type ("click 140 80");
+		Console.SetOut (console);
+		Assert.Contains ("pressed", output.ToString ());
+		Assert.Contains (Engine.drawn, d => d.content == "texture playButton style PlayButton");
+	}
+	
+	[Fact]
+	public void TargetFollowsTheMouseRayAndTheSwordAndCameraFollowTheTarget ()
+	{
+		Play ();
+		Type ("mouse 960 540", "frames 1");
+		Vector3 target = GameObject.Find ("Swordtarget").transform.position;
+		Assert.Equal (1.990f, target.x, 3);
+		Assert.Equal (1.119f, target.y, 3);
+		Type ("frames 1");
+		Assert.Equal (target.x, GameObject.Find ("sword").transform.position.x, 4);
+		Assert.Equal (target.y, GameObject.Find ("sword").transform.position.y, 4);
+		Assert.Equal (target.x, GameObject.Find ("Main Camera").transform.position.x, 4);
+	}
+	
+	[Fact]
+	public void Chunk1ScrollsAndLaunchesACopyAtItsFarEnd ()
+	{
+		Play ();
+		Transform chunk = GameObject.Find ("Chunk_1").transform;
+		Vector3 locator = GameObject.Find ("InstantiateLocator").transform.position;
+		GameObject copy = null;
+		for (int frame = 0; copy == null && frame < 100; frame++)
+		{
+			float x = chunk.position.x;
+			Type ("frames 1");
+			Assert.Equal (x + 0.05f, chunk.position.x, 4);
+			copy = Engine.objects.Find (o => o.name == "Copy" && o.transform.FindChild ("GameObject1") != null);
+			Assert.Equal (Vector3.Distance (chunk.FindChild ("GameObject1").position, locator) <= 2f, copy != null);
+		}
+		Assert.Equal (0f, Vector3.Distance (copy.transform.FindChild ("GameObject1").position, chunk.FindChild ("GameObject2").position), 4);
+	}
+	
+	[Fact]
+	public void SwordOnTheFloorSpawnsOnceAndTheFloorTurnsSolid ()
+	{
+		Play ();
+		Type ("mouse 640 100", "frames 2");
+		Assert.Equal (GameObject.Find ("goodSpawn").transform.position, GameObject.FindGameObjectWithTag ("NeutralEnemy").transform.position);
+		Assert.False (GameObject.Find ("floor").collider.isTrigger);
+		Type ("mouse 640 360", "frames 2", "mouse 640 100", "frames 2");
+		Assert.Single (Engine.objects, o => o.tag.EndsWith ("Enemy"));
+	}
+	
+	[Fact]
+	public void CharactersWalkHideTheSwordAndLeaveHalfASecondAfterTheObstacle ()
+	{
+		swordScript sword = Play ();
+		sword.TotalMeter = 1;
+		sword.makeNpc ();
+		sword.TotalMeter = -1;
+		sword.makeNpc ();
+		Transform good = GameObject.FindGameObjectWithTag ("GoodEnemy").transform;
+		Transform bad = GameObject.FindGameObjectWithTag ("BadEnemy").transform;
+		Type ("frames 1");
+		Assert.Equal (0.24f, good.position.x, 4);
+		Assert.Equal (-0.24f, bad.position.x, 4);
+		Type ("mouse 640 500", "frames 2");
+		Assert.False (sword.renderer.enabled);
+		
+		Type ("mouse 640 360", "frames 2");
+		sword.TotalMeter = 1;
+		sword.makeNpc ();
+		GameObject walker = GameObject.FindGameObjectWithTag ("GoodEnemy");
+		// It reaches the obstacle after 133 frames, and 30 frames make half a second.
+		Type ("frames 150");
+		Assert.Contains (walker, Engine.objects);
+		Type ("frames 30");
+		Assert.DoesNotContain (walker, Engine.objects);
+	}
+	
+	[Theory]
+	[InlineData (0, "NeutralEnemy", -1)]
+	[InlineData (1, "GoodEnemy", 0)]
+	[InlineData (-1, "BadEnemy", 0)]
+	public void CuttingACharacterMovesTheMeterAndRemovesIt (int meter, string tag, int after)
+	{
+		swordScript sword = Play ();
+		sword.TotalMeter = meter;
+		Type ("mouse 640 100", "frames 2");
+		Assert.NotNull (GameObject.FindGameObjectWithTag (tag));
+		Type ("mouse 640 500", "frames 2");
+		Assert.Equal (after, sword.TotalMeter);
+		Assert.Null (GameObject.FindGameObjectWithTag (tag));
+	}
+	
+	[Theory]
+	[InlineData (3, "number13", "goodBackground")]
+	[InlineData (0, "number10", "neutralBackground")]
+	[InlineData (-2, "number2", "badBackground")]
+	public void MeterDisplayFollowsTheMeter (int meter, string number, string background)
+	{
+		Play ().TotalMeter = meter;
+		Type ("frames 1");
+		Assert.Equal (number, GameObject.Find ("meter").GetComponent<GUITexture> ().texture.name);
+		Assert.Equal (background, GameObject.Find ("background").renderer.material.name);
+		Assert.Contains (Engine.drawn, d => d.content == "texture heart" && d.rect.x == 429 + 5 * meter);
+	}
+	
+	[Theory]
+	[InlineData (0, "jGood")]
+	[InlineData (-1, "jBad")]
+	public void HittingTheObstacleLosesALifeAndJudgesByTheMeter (int meter, string judgement)
+	{
+		swordScript sword = Play ();
+		sword.TotalMeter = meter;
+		SwordSideways ("400");
+		Assert.True (sword.lifeLost);
+		Assert.True (GameObject.Find (judgement).renderer.enabled);
+		Assert.Equal (meter >= 0, sword.bGood);
+		Assert.Equal (meter >= 0 ? 0f : 180f, sword.transform.eulerAngles.y);
+		Type ("click 425 150");
+		Assert.True (Engine.quit);
+		Type ("click 150 150");
+		Assert.False (sword.lifeLost);
+		Assert.False (GameObject.Find (judgement).renderer.enabled);
+	}
+	
+	[Fact]
+	public void SwordOnABoneMakesEveryBoneLimp ()
+	{
+		Play ();
+		SwordSideways ("880");
+		Assert.All (GameObject.Find ("maid 1").GetComponentsInChildren (typeof(Rigidbody)), b => Assert.False (((Rigidbody)b).isKinematic));
+	}
+}
