@@ -65,6 +65,9 @@ public class swordScript : MonoBehaviour {
 	}
 
 	public void Update () {
+		// LevelMovement3 to LevelMovement8 keep flags of their own, so they get the sword's.
+		levelScript3.lifeLost = levelScript4.lifeLost = levelScript5.lifeLost = levelScript6.lifeLost = levelScript7.lifeLost = levelScript8.lifeLost = lifeLost;
+		levelScript3.bGood = levelScript4.bGood = levelScript5.bGood = levelScript6.bGood = levelScript7.bGood = levelScript8.bGood = bGood;
 	}
 	
 	public void killSword(){
@@ -159,8 +162,7 @@ public class swordScript : MonoBehaviour {
 		{
 		 	if(GUI.Button(new Rect(25,25,250,250),"Continue?"))
 		    { 
-				// Clearing lifeLost here does not reach the chunk scripts, which keep their own
-				// flags.
+				// The chunk scripts get the cleared lifeLost in the sword's next Update.
 				lifeLost = false;
 				jGood.renderer.enabled = false;
 		 		//Don't quit

@@ -27,6 +27,11 @@ public class GameTests
 		Type ("mouse " + mouseX + " 360", "frames 1", "mouse 640 360", "frames 1");
 	}
 	
+	static float[] ChunksX ()
+	{
+		return Enumerable.Range (1, 8).Select (i => GameObject.Find ("Chunk_" + i).transform.position.x).ToArray ();
+	}
+	
 	[Fact]
 	public void MenuButtonsLoadTheGameAndTheInstructionsWhoseButtonLoadsTheMenu ()
 	{
@@ -167,6 +172,19 @@ public class GameTests
 		Type ("click 150 150");
 		Assert.False (sword.lifeLost);
 		Assert.False (GameObject.Find (judgement).renderer.enabled);
+	}
+	
+	[Fact]
+	public void ChunksStopWhileALifeIsLostAndRunLeftAfterABadJudgement ()
+	{
+		Play ().TotalMeter = -1;
+		SwordSideways ("400");
+		float[] stopped = ChunksX ();
+		Type ("frames 5");
+		Assert.Equal (stopped, ChunksX ());
+		Type ("click 150 150", "frames 1");
+		float[] moved = ChunksX ();
+		Assert.All (Enumerable.Range (0, 8), i => Assert.True (moved[i] < stopped[i]));
 	}
 	
 	[Fact]
