@@ -65,6 +65,8 @@ public static partial class Program
 				line += " rotation " + o.transform.eulerAngles;
 			if (o.renderer != null)
 				line += (o.renderer.enabled ? " shown " : " hidden ") + o.renderer.material?.name;
+			if (o.GetComponent<Rigidbody> () != null)
+				line += o.GetComponent<Rigidbody> ().isKinematic ? " kinematic" : " limp";
 			if (o.GetComponent<GUITexture> () != null)
 				line += " texture " + o.GetComponent<GUITexture> ().texture?.name;
 			Console.WriteLine (line);

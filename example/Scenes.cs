@@ -38,7 +38,7 @@ public static partial class Program
 	
 	// Seen from the camera at z -10 with the mouse at the centre, the sword stands at 0,0; the
 	// floor lies below it, the characters spawn above it, the obstacle and the maid stand to
-	// either side.
+	// either side. The mouse at x 710 or 570 for a frame moves the sword 0.5 right or left.
 	static void Game ()
 	{
 		// The sword comes first, so that its Update runs before the chunks'.
@@ -69,7 +69,9 @@ public static partial class Program
 		for (int i = 1; i <= 7; i++)
 			Thing ("lvl_0" + i, 0f, -20f, 0f);
 		
-		Box ("floor", "floor", 0f, -2.5f, 6f, 1f, true);
+		// A row of floor tiles 0.5 apart, each to spawn one character.
+		for (int i = -2; i <= 2; i++)
+			Box ("floor", "floor", i * 0.5f, -2.5f, 0.4f, 1f, true);
 		Box ("obstacle", "obstacle", -1.5f, 0f, 0.45f, 3f, true);
 		rules.goodSpawnPosition = Thing ("goodSpawn", 0.25f, 1f, 0f).transform;
 		rules.badSpawnPosition = Thing ("badSpawn", -0.25f, 1f, 0f).transform;

@@ -95,7 +95,7 @@ public class GameTests
 		Play ();
 		Type ("mouse 640 100", "frames 2");
 		Assert.Equal (GameObject.Find ("goodSpawn").transform.position, GameObject.FindGameObjectWithTag ("NeutralEnemy").transform.position);
-		Assert.False (GameObject.Find ("floor").collider.isTrigger);
+		Assert.Single (Engine.objects, o => o.tag == "floor" && !o.collider.isTrigger);
 		Type ("mouse 640 360", "frames 2", "mouse 640 100", "frames 2");
 		Assert.Single (Engine.objects, o => o.tag.EndsWith ("Enemy"));
 	}

@@ -31,7 +31,7 @@ namespace UnityEngine
 	// not handed down.
 	public class Transform : Component
 	{
-		internal List<Transform> children = new List<Transform> ();
+		internal readonly List<Transform> children = new List<Transform> ();
 		Transform parentTransform;
 		Vector3 localPosition;
 		public Vector3 localScale = new Vector3 (1f, 1f, 1f);

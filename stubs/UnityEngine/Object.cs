@@ -32,7 +32,7 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		public string tag = "Untagged";
-		public readonly List<Component> components = new List<Component> ();
+		internal readonly List<Component> components = new List<Component> ();
 		public readonly Transform transform;
 		
 		// A new object is live: it is in the scene until it is destroyed.
