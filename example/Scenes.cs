@@ -66,8 +66,10 @@ public static partial class Program
 		Chunk ("Chunk_7", 2.75f).AddComponent<LevelMovement7> ();
 		Chunk ("Chunk_8", -6.25f).AddComponent<LevelMovement8> ();
 		Thing ("InstantiateLocator", -10.01f, 0f, 0f);
+		// The levels that Chunk_2 to Chunk_8 copy: LevelMovement2 reads the sword itself, so it
+		// scrolls their copies.
 		for (int i = 1; i <= 7; i++)
-			Thing ("lvl_0" + i, 0f, -20f, 0f);
+			Thing ("lvl_0" + i, 0f, -20f, 0f).AddComponent<LevelMovement2> ();
 		
 		// A row of floor tiles 0.5 apart, each to spawn one character.
 		for (int i = -2; i <= 2; i++)

@@ -22,6 +22,8 @@ public class LevelMovement : MonoBehaviour
 	void Start ()
 	{
 		levelSize = 25;
+		// A clone of a chunk that has already launched its successor must launch its own.
+		hasGone = false;
 		startPos = new Vector3 (-40f, 0f, 0f);
 		// With startPos.x at -40, endPos.x is -40 * -2.875 = 115.
 		endPos.x = startPos.x * -2.875f;
@@ -67,6 +69,10 @@ public class LevelMovement : MonoBehaviour
 		// frame.
 		if(swordScript.bGood == testGood)
 		{
+			// Set again after the bad state has overwritten them.
+			startPos = new Vector3 (-40f, 0f, 0f);
+			endPos.x = startPos.x * -2.875f;
+			
 			//lifelost made for updating the background objects. ie WATER
 			if(!swordScript.lifeLost)
 				levelSpeed = 0.05f;
@@ -89,9 +95,8 @@ public class LevelMovement : MonoBehaviour
 			}
 			
 			
-			// Any x above 115 keeps the chunk moving; since the inner test is reached only when x
-			// is not above endPos.x, it holds only when x equals it exactly.
-			if (transform.position.x > endPos.x)
+			// A copy that reaches 115 is destroyed.
+			if (transform.position.x < endPos.x)
 			{
 				levelSpeed = 0.05f;
 			}
@@ -124,14 +129,13 @@ public class LevelMovement : MonoBehaviour
 			
 			
 			float distance = Vector3.Distance(t_locator1.transform.position, t_instantiator.position);
-			// Without hasGone, this spawns on every frame the locators are within 0.02, so several
-			// copies can appear.
-			if(distance <= 0.01f*2)
+			// Spawns on the one frame whose step takes the locator onto or past the instantiator.
+			if(distance < levelSpeed && t_locator1.position.x <= t_instantiator.position.x)
 			{
 				LaunchNextLevel();
 			}
 			
-			if (transform.position.x < endPos.x)
+			if (transform.position.x > endPos.x)
 			{
 				levelSpeed = 0.05f;
 			}

@@ -67,6 +67,10 @@ public class LevelMovement2 : MonoBehaviour
 		// If the sword was never found, swordScript is still null and this line throws.
 		if(swordScript.bGood == testGood)
 		{
+			// Set again after the bad state has overwritten them.
+			startPos = new Vector3 (-15f, 0f, 0f);
+			endPos.x = startPos.x * -2.4f;
+			
 			//lifelost made for updating the background objects. ie WATER
 			if(!swordScript.lifeLost)
 				levelSpeed = 0.02f;
@@ -84,14 +88,13 @@ public class LevelMovement2 : MonoBehaviour
 			Vector3 awayWorldSpace = new Vector3(distance, 0f, 0f);
 			Vector3 unWorldSpace = transform.position - awayWorldSpace;
 			
-			// Exact position checks at 0.02 steps can be skipped past entirely, so a spawn is not
-			// guaranteed.
-			if(unWorldSpace.magnitude <= 0.01f)
+			// Spawns on the one frame whose step reaches or passes the spawn point.
+			if(unWorldSpace.magnitude < levelSpeed && unWorldSpace.x >= 0)
 			{
 				LaunchNextLevel();
 			}
 			
-			if (transform.position.x > endPos.x)
+			if (transform.position.x < endPos.x)
 			{
 				levelSpeed = 0.02f;
 			}
@@ -128,19 +131,19 @@ public class LevelMovement2 : MonoBehaviour
 			Vector3 awayWorldSpace = new Vector3(distance, 0f, 0f);
 			Vector3 unWorldSpace = transform.position - awayWorldSpace;
 			
-			if(unWorldSpace.magnitude <= 0.01f)
+			if(unWorldSpace.magnitude < levelSpeed && unWorldSpace.x <= 0)
 			{
 				LaunchNextLevel();
 			}
 			
-			// Uses the same comparisons as the good branch even though this branch moves left.
+			// Moving left, a copy is destroyed once it reaches the end point.
 			if (transform.position.x > endPos.x)
 			{
 				levelSpeed = 0.02f;
 			}
 			else
 			{
-				if (transform.position.x >= endPos.x)
+				if (transform.position.x <= endPos.x)
 				{
 					levelSpeed = 0;
 					if(name == "Copy")

@@ -43,6 +43,10 @@ public class LevelMovement6 : MonoBehaviour
 		
 		if(bGood == testGood)
 		{
+			// Set again after the bad state has overwritten them.
+			startPos = new Vector3 (-15f, 0f, 0f);
+			endPos.x = startPos.x * -2.4f;
+			
 			//lifelost made for updating the background objects. ie WATER
 			if(!lifeLost)
 				levelSpeed = 0.02f;
@@ -60,13 +64,13 @@ public class LevelMovement6 : MonoBehaviour
 			Vector3 awayWorldSpace = new Vector3(distance, 0f, 0f);
 			Vector3 unWorldSpace = transform.position - awayWorldSpace;
 				
-			// Requires passing within 0.01 of the spawn point.
-			if(unWorldSpace.magnitude <= 0.01f)
+			// Spawns on the one frame whose step reaches or passes the spawn point.
+			if(unWorldSpace.magnitude < levelSpeed && unWorldSpace.x >= 0)
 			{
 				LaunchNextLevel();
 			}
 			
-			if (transform.position.x > endPos.x)
+			if (transform.position.x < endPos.x)
 			{
 				levelSpeed = 0.02f;
 			}
@@ -103,19 +107,19 @@ public class LevelMovement6 : MonoBehaviour
 			Vector3 awayWorldSpace = new Vector3(distance, 0f, 0f);
 			Vector3 unWorldSpace = transform.position - awayWorldSpace;
 			
-			if(unWorldSpace.magnitude <= 0.01f)
+			if(unWorldSpace.magnitude < levelSpeed && unWorldSpace.x <= 0)
 			{
 				LaunchNextLevel();
 			}
 			
-			// The same test as in the right-moving branch.
+			// Moving left, a copy is destroyed once it reaches the end point.
 			if (transform.position.x > endPos.x)
 			{
 				levelSpeed = 0.02f;
 			}
 			else
 			{
-				if (transform.position.x >= endPos.x)
+				if (transform.position.x <= endPos.x)
 				{
 					levelSpeed = 0;
 					if(name == "Copy")

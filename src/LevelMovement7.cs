@@ -33,6 +33,10 @@ public class LevelMovement7 : MonoBehaviour {
 		bool bIsGood = true;
 		
 		if(bGood == bIsGood){
+			// Set again after the bad state has overwritten them.
+			startPos = new Vector3(-15,0,0);
+			endPos.x = startPos.x * -2.4f;
+			
 			if(lifeLost == false){
 				levelSpeed = 0.02f;
 			}else{
@@ -47,9 +51,8 @@ public class LevelMovement7 : MonoBehaviour {
 	        var leftEdgeVector = new Vector3(leftEdge, 0,0);
 	        var distanceFromLeftEdge = transform.position - leftEdgeVector;
 			
-				   // The speed is fixed per frame, so the chunk must land within 0.01 of the
-				   // launch point for a copy to spawn; a step that jumps past it spawns nothing.
-				   if (distanceFromLeftEdge.magnitude <= 0.01f)
+				   // Spawns on the one frame whose step reaches or passes the launch point.
+				   if (distanceFromLeftEdge.magnitude < levelSpeed && distanceFromLeftEdge.x >= 0)
 			{
 				 LaunchNextLevel();
 			}
@@ -83,16 +86,16 @@ public class LevelMovement7 : MonoBehaviour {
 	        var leftEdgeVector02 = new Vector3(leftEdge02, 0,0);
 	        var distanceFromLeftEdge02 = transform.position - leftEdgeVector02;
 			
-				   if (distanceFromLeftEdge02.magnitude <= 0.01f)
+				   if (distanceFromLeftEdge02.magnitude < levelSpeed && distanceFromLeftEdge02.x <= 0)
 			{
 				 LaunchNextLevel();
 			}
 			
 			//Code used to delete any clones that leave the scene.
-			if(transform.position.x<=endPos.x){
+			if(transform.position.x>=endPos.x){
 				levelSpeed = .02f;
 			}
-			else if(transform.position.x>=endPos.x){
+			else if(transform.position.x<=endPos.x){
 				levelSpeed = 0;
 				if(this.name=="Copy"){Destroy(this.gameObject);}
 			}

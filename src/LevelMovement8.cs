@@ -32,6 +32,10 @@ public class LevelMovement8 : MonoBehaviour {
 		bool bIsGood = true;
 		if(bGood == bIsGood)
 		{
+			// Set again after the bad state has overwritten them.
+			startPos = new Vector3(-15,0,0);
+			endPos.x = startPos.x * -2.4f;
+			
 			if(lifeLost == false){
 				levelSpeed = .5f;
 			}else{
@@ -41,13 +45,13 @@ public class LevelMovement8 : MonoBehaviour {
 			position.x = transform.position.x + levelSpeed;
 			transform.position = position;
 			
-			// Launch point is 3.75; positions only hit it within 0.01 if the 0.5 steps from the
-			// chunk's start land on it, otherwise no copy spawns.
+			// Launch point is 3.75.
 			var leftEdge = startPos.x + (levelSize * 0.75f);
 	        var leftEdgeVector = new Vector3(leftEdge, 0,0);
 	        var distanceFromLeftEdge = transform.position - leftEdgeVector;
 			
-				   if (distanceFromLeftEdge.magnitude <= 0.01f)
+				   // Spawns on the one frame whose 0.5 step reaches or passes it.
+				   if (distanceFromLeftEdge.magnitude < levelSpeed && distanceFromLeftEdge.x >= 0)
 			{
 				 LaunchNextLevel();
 			}
@@ -79,16 +83,16 @@ public class LevelMovement8 : MonoBehaviour {
 	        var leftEdgeVector02 = new Vector3(leftEdge02, 0,0);
 	        var distanceFromLeftEdge02 = transform.position - leftEdgeVector02;
 			
-				   if (distanceFromLeftEdge02.magnitude <= 0.01f)
+				   if (distanceFromLeftEdge02.magnitude < levelSpeed && distanceFromLeftEdge02.x <= 0)
 			{
 				 LaunchNextLevel();
 			}
 			
 			//Code used to delete any clones that leave the scene.
-			if(transform.position.x<=endPos.x){
+			if(transform.position.x>=endPos.x){
 				levelSpeed = .5f;
 			}
-			else if(transform.position.x>=endPos.x){
+			else if(transform.position.x<=endPos.x){
 				levelSpeed = 0;
 				if(this.name=="Copy"){Destroy(this.gameObject);}
 			}

@@ -32,6 +32,41 @@ public class GameTests
 		return Enumerable.Range (1, 8).Select (i => GameObject.Find ("Chunk_" + i).transform.position.x).ToArray ();
 	}
 	
+	// A copy of a chunk, as LevelMovement's LaunchNextLevel makes it.
+	static GameObject CopyOf (int chunk, float x)
+	{
+		GameObject copy = (GameObject)UnityEngine.Object.Instantiate (GameObject.Find ("Chunk_" + chunk), new Vector3 (x, 0f, 0f), Quaternion.identity);
+		copy.name = "Copy";
+		return copy;
+	}
+	
+	static int Copies ()
+	{
+		return Engine.objects.Count (o => o.name == "Copy");
+	}
+	
+	// A copy of each chunk one step before its way's end leaves, one on screen stays.
+	static GameObject[] CopiesLeaveAtTheEnd (float endOfChunk1, float end, float onScreen)
+	{
+		GameObject[] last = Enumerable.Range (1, 8).Select (i => CopyOf (i, i == 1 ? endOfChunk1 : end)).ToArray ();
+		GameObject[] shown = Enumerable.Range (1, 8).Select (i => CopyOf (i, onScreen)).ToArray ();
+		Type ("frames 1");
+		Assert.All (last, c => Assert.DoesNotContain (c, Engine.objects));
+		Assert.All (shown, c => Assert.Contains (c, Engine.objects));
+		return shown;
+	}
+	
+	// Steps of 0.02 from 3.7 end at 3.74 and 3.76, steps of 0.5 from -15 at 3.5 and 4, about the
+	// spawn point 3.75: Chunk_2 to Chunk_8 launch one level copy each, at -15.
+	static void LevelsLaunchOnce ()
+	{
+		for (int i = 2; i <= 8; i++)
+			GameObject.Find ("Chunk_" + i).transform.position = new Vector3 (i < 8 ? 3.7f : -15f, 0f, 0f);
+		int copies = Engine.objects.Count (o => o.name == "Copy" && o.transform.position.x < -10f);
+		Type ("frames 40");
+		Assert.Equal (copies + 7, Engine.objects.Count (o => o.name == "Copy" && o.transform.position.x < -10f));
+	}
+	
 	[Fact]
 	public void MenuButtonsLoadTheGameAndTheInstructionsWhoseButtonLoadsTheMenu ()
 	{
@@ -87,6 +122,49 @@ public class GameTests
 			Assert.Equal (Vector3.Distance (chunk.FindChild ("GameObject1").position, locator) <= 2f, copy != null);
 		}
 		Assert.Equal (0f, Vector3.Distance (copy.transform.FindChild ("GameObject1").position, chunk.FindChild ("GameObject2").position), 4);
+		
+		// A copy of Chunk_1 made after it has launched launches its own.
+		int copies = Copies ();
+		CopyOf (1, chunk.position.x);
+		Type ("frames 1");
+		Assert.Equal (copies + 2, Copies ());
+	}
+	
+	// Copies end their way at 115 for Chunk_1's script and 36 for the others moving right, and at
+	// -10.71 moving left, until a good judgement turns them right again.
+	[Fact]
+	public void CopiesLeaveWhereTheirWayEndsInEitherDirection ()
+	{
+		swordScript sword = Play ();
+		CopiesLeaveAtTheEnd (114.99f, 35.99f, 20f);
+		sword.JudgedBad ();
+		Type ("frames 1");
+		GameObject[] shown = CopiesLeaveAtTheEnd (-10.7f, -10.7f, 25.7f);
+		sword.JudgedGood ();
+		Type ("frames 1");
+		Assert.All (shown, c => Assert.Contains (c, Engine.objects));
+		CopiesLeaveAtTheEnd (114.99f, 35.99f, 20f);
+	}
+	
+	[Fact]
+	public void ChunksLaunchOnceWhenTheirStepReachesTheSpawnPoint ()
+	{
+		swordScript sword = Play ();
+		LevelsLaunchOnce ();
+		
+		// Moving left, Chunk_1's GameObject1 steps 0.025 past the locator, the others step past the
+		// spawn point 6.95 from 6.96 to 6.94 or, for Chunk_8, from 7 to 6.5.
+		sword.JudgedBad ();
+		Type ("frames 1");
+		for (int i = 1; i <= 8; i++)
+			GameObject.Find ("Chunk_" + i).transform.position = new Vector3 (i == 1 ? 3.015f : i < 8 ? 6.96f : 12f, 0f, 0f);
+		int copies = Copies ();
+		Type ("frames 15");
+		Assert.Equal (copies + 8, Copies ());
+		
+		sword.JudgedGood ();
+		Type ("frames 1");
+		LevelsLaunchOnce ();
 	}
 	
 	[Fact]
