@@ -15,9 +15,8 @@ public class CameraControl : MonoBehaviour
 	void Update ()
 	{
 		// Only x follows the target, so the camera keeps its own height and depth.
-		float temp = target.position.x;
-		Vector3 tem = transform.position;
-		tem.x = temp;
-		transform.position = tem;
+		Vector3 position = transform.position;
+		position.x = target.position.x;
+		transform.position = position;
 	}
 }

@@ -64,10 +64,9 @@ public class LevelMovement : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		bool testGood = true;
 		// swordScript is set only when the sword was found, so a missing sword throws here every
 		// frame.
-		if(swordScript.bGood == testGood)
+		if(swordScript.bGood)
 		{
 			// Set again after the bad state has overwritten them.
 			startPos = new Vector3 (-40f, 0f, 0f);
@@ -81,9 +80,8 @@ public class LevelMovement : MonoBehaviour
 			
 			// Movement is per frame rather than scaled by time, so the speed depends on frame
 			// rate.
-			float temp = transform.position.x + levelSpeed;
 			Vector3 now = transform.position;
-			now.x = temp;
+			now.x = transform.position.x + levelSpeed;
 			transform.position = now;
 			
 			float distance = Vector3.Distance(t_locator1.transform.position, t_instantiator.position);
@@ -122,9 +120,8 @@ public class LevelMovement : MonoBehaviour
 			else
 				levelSpeed = 0;
 			
-			float temp = transform.position.x - levelSpeed;
 			Vector3 now = transform.position;
-			now.x = temp;
+			now.x = transform.position.x - levelSpeed;
 			transform.position = now;
 			
 			

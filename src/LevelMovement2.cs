@@ -50,7 +50,6 @@ public class LevelMovement2 : MonoBehaviour
 	void Update ()
 	{
 		
-		bool testGood = true;
 		// Looks up the sword again every frame, so it recovers if the sword appears later, at the
 		// cost of a scene search per frame.
 		sword = GameObject.Find ("sword");
@@ -65,7 +64,7 @@ public class LevelMovement2 : MonoBehaviour
 			swordScript = (swordScript)sword.GetComponent("swordScript");
 		}
 		// If the sword was never found, swordScript is still null and this line throws.
-		if(swordScript.bGood == testGood)
+		if(swordScript.bGood)
 		{
 			// Set again after the bad state has overwritten them.
 			startPos = new Vector3 (-15f, 0f, 0f);
@@ -77,9 +76,8 @@ public class LevelMovement2 : MonoBehaviour
 			else
 				levelSpeed = 0;
 			
-			float temp = transform.position.x + levelSpeed;
 			Vector3 now = transform.position;
-			now.x = temp;
+			now.x = transform.position.x + levelSpeed;
 			transform.position = now;
 			
 			// The spawn point is -15 + 25 * 0.75 = 3.75 in the good state.
@@ -120,9 +118,8 @@ public class LevelMovement2 : MonoBehaviour
 			else
 				levelSpeed = 0;
 			
-			float temp = transform.position.x - levelSpeed;
 			Vector3 now = transform.position;
-			now.x = temp;
+			now.x = transform.position.x - levelSpeed;
 			transform.position = now;
 			
 			

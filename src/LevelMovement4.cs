@@ -40,9 +40,8 @@ public class LevelMovement4 : MonoBehaviour
 	void Update ()
 	{
 			
-		bool testGood = true;
 		
-		if(bGood == testGood)
+		if(bGood)
 		{
 			// Set again after the bad state has overwritten them.
 			startPos = new Vector3 (-15f, 0f, 0f);
@@ -54,9 +53,8 @@ public class LevelMovement4 : MonoBehaviour
 			else
 				levelSpeed = 0.0f;
 			
-			float temp = transform.position.x + levelSpeed;
 			Vector3 now = transform.position;
-			now.x = temp;
+			now.x = transform.position.x + levelSpeed;
 			transform.position = now;
 			
 			// The spawn x is -15 + 18.75 = 3.75.
@@ -97,9 +95,8 @@ public class LevelMovement4 : MonoBehaviour
 			else
 				levelSpeed = 0;
 			
-			float temp = transform.position.x - levelSpeed;
 			Vector3 now = transform.position;
-			now.x = temp;
+			now.x = transform.position.x - levelSpeed;
 			transform.position = now;
 			
 			

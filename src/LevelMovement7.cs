@@ -30,9 +30,8 @@ public class LevelMovement7 : MonoBehaviour {
 	public bool bGood = true;
 	
 	public void Update () {
-		bool bIsGood = true;
 		
-		if(bGood == bIsGood){
+		if(bGood){
 			// Set again after the bad state has overwritten them.
 			startPos = new Vector3(-15,0,0);
 			endPos.x = startPos.x * -2.4f;

@@ -29,8 +29,7 @@ public class LevelMovement8 : MonoBehaviour {
 	public bool bGood = true;
 	
 	public void Update () {
-		bool bIsGood = true;
-		if(bGood == bIsGood)
+		if(bGood)
 		{
 			// Set again after the bad state has overwritten them.
 			startPos = new Vector3(-15,0,0);

@@ -13,14 +13,12 @@ public class NewBehaviourScript : MonoBehaviour
 	void Update ()
 	{
 		// Copies this object's x and y onto the sword each frame; the sword's z is left as it was.
-		float temp = transform.position.x;
-		Vector3 tem = sword.position;
-		tem.x = temp;
-		sword.position = tem;
+		Vector3 position = sword.position;
+		position.x = transform.position.x;
+		sword.position = position;
 		
-		temp = transform.position.y;
-		tem = sword.position;
-		tem.y = temp;
-		sword.position = tem;
+		position = sword.position;
+		position.y = transform.position.y;
+		sword.position = position;
 	}
 }

@@ -20,12 +20,10 @@ public class NumbersForMeter : MonoBehaviour {
 		}else if(swordScript.TotalMeter>0){
 			// A meter of 3 shows numbers[13]; the array must be long enough for the largest value
 			// reached.
-			int a = swordScript.TotalMeter + 10; 
-			displaid.texture = numbers[a];
+			displaid.texture = numbers[swordScript.TotalMeter + 10];
 		}else if(swordScript.TotalMeter<0){
 			// A meter of -3 shows numbers[3].
-			int b = swordScript.TotalMeter * -1; 
-			displaid.texture = numbers[b];
+			displaid.texture = numbers[swordScript.TotalMeter * -1];
 		}
 	}
 }

@@ -27,6 +27,6 @@ public class customCursor : MonoBehaviour {
 		float hearttransportation = (x - 211) + (TM * 5);
 		
 		GUI.Label (new Rect (x-sizeX/2,465,sizeX,108),meter);
-		GUI.DrawTexture(new Rect(hearttransportation, 483, 423 * 1f, 77.2f), heart);
+		GUI.DrawTexture(new Rect(hearttransportation, 483, 423, 77.2f), heart);
 	}
 }

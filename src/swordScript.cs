@@ -120,18 +120,17 @@ public class swordScript : MonoBehaviour {
 	}
 	
 	public void makeNpc() {
-		Transform newGuy;
 		// The meter's sign chooses the character type; good and neutral share the good spawn
 		// point.
 		if(TotalMeter == 0) {
-			newGuy = (Transform)Instantiate(neuGuy, goodSpawnPosition.position, Quaternion.identity);
+			Instantiate(neuGuy, goodSpawnPosition.position, Quaternion.identity);
 		
 		}
 		else if(TotalMeter > 0) {
-			newGuy = (Transform)Instantiate(goodGuy, goodSpawnPosition.position, Quaternion.identity);
+			Instantiate(goodGuy, goodSpawnPosition.position, Quaternion.identity);
 		}
 		else if(TotalMeter < 0) {
-			newGuy = (Transform)Instantiate(badGuy, badSpawnPosition.position, Quaternion.identity);
+			Instantiate(badGuy, badSpawnPosition.position, Quaternion.identity);
 		}
 	}
 	
@@ -154,11 +153,9 @@ public class swordScript : MonoBehaviour {
 	}
 	
 	public void OnGUI () {
-		bool bUseTrue;
-		bUseTrue = true;
 		// Buttons appear only while a judgement object is shown; both judgements use the same
 		// screen positions.
-		if(jGood.renderer.enabled == bUseTrue)
+		if(jGood.renderer.enabled)
 		{
 		 	if(GUI.Button(new Rect(25,25,250,250),"Continue?"))
 		    { 
@@ -174,7 +171,7 @@ public class swordScript : MonoBehaviour {
 			}
  		}
 	
-		if(jBad.renderer.enabled == bUseTrue)
+		if(jBad.renderer.enabled)
 		{
 			if(GUI.Button(new Rect(25,25,250,250),"Continue?"))
 		   	 {
