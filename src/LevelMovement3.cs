@@ -58,13 +58,13 @@ public class LevelMovement3 : MonoBehaviour
 			transform.position = now;
 			
 			// The good-state spawn x is -15 + 25 * 0.75 = 3.75.
-			float distance = startPos.x + (levelSize * 0.75f) ;
+			float launchX = startPos.x + (levelSize * 0.75f) ;
 			
-			Vector3 awayWorldSpace = new Vector3(distance, 0f, 0f);
-			Vector3 unWorldSpace = transform.position - awayWorldSpace;
+			Vector3 launchPoint = new Vector3(launchX, 0f, 0f);
+			Vector3 fromLaunchPoint = transform.position - launchPoint;
 			
 			// Spawns on the one frame whose step reaches or passes the spawn point.
-			if(unWorldSpace.magnitude < levelSpeed && unWorldSpace.x >= 0)
+			if(fromLaunchPoint.magnitude < levelSpeed && fromLaunchPoint.x >= 0)
 			{
 				LaunchNextLevel();
 			}
@@ -100,12 +100,12 @@ public class LevelMovement3 : MonoBehaviour
 			transform.position = now;
 			
 			
-			float distance = startPos.x - (levelSize * 0.75f);
+			float launchX = startPos.x - (levelSize * 0.75f);
 			
-			Vector3 awayWorldSpace = new Vector3(distance, 0f, 0f);
-			Vector3 unWorldSpace = transform.position - awayWorldSpace;
+			Vector3 launchPoint = new Vector3(launchX, 0f, 0f);
+			Vector3 fromLaunchPoint = transform.position - launchPoint;
 			
-			if(unWorldSpace.magnitude < levelSpeed && unWorldSpace.x <= 0)
+			if(fromLaunchPoint.magnitude < levelSpeed && fromLaunchPoint.x <= 0)
 			{
 				LaunchNextLevel();
 			}

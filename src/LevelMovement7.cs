@@ -19,8 +19,8 @@ public class LevelMovement7 : MonoBehaviour {
 			// a null slot that LaunchNextLevel would later try to instantiate.
 			for (int a=0;a<7;a++){
 		        var name = "lvl_0" + (a+1);
-		        var swrd = GameObject.Find(name);
-		        levelNum[a] = swrd;
+		        var go = GameObject.Find(name);
+		        levelNum[a] = go;
 			}
 			levelSpeed = 0;
 	}
@@ -46,12 +46,12 @@ public class LevelMovement7 : MonoBehaviour {
 			transform.position = position;
 			
 			// -15 + 25 * 0.75 gives a launch point of 3.75.
-			var leftEdge = startPos.x + (levelSize * 0.75f);
-	        var leftEdgeVector = new Vector3(leftEdge, 0,0);
-	        var distanceFromLeftEdge = transform.position - leftEdgeVector;
+			var launchX = startPos.x + (levelSize * 0.75f);
+	        var launchPoint = new Vector3(launchX, 0,0);
+	        var fromLaunchPoint = transform.position - launchPoint;
 			
 				   // Spawns on the one frame whose step reaches or passes the launch point.
-				   if (distanceFromLeftEdge.magnitude < levelSpeed && distanceFromLeftEdge.x >= 0)
+				   if (fromLaunchPoint.magnitude < levelSpeed && fromLaunchPoint.x >= 0)
 			{
 				 LaunchNextLevel();
 			}
@@ -81,11 +81,11 @@ public class LevelMovement7 : MonoBehaviour {
 			position.x = transform.position.x - levelSpeed;
 			transform.position = position;
 			
-			var leftEdge02 = startPos.x - (levelSize * 0.75f);
-	        var leftEdgeVector02 = new Vector3(leftEdge02, 0,0);
-	        var distanceFromLeftEdge02 = transform.position - leftEdgeVector02;
+			var launchX = startPos.x - (levelSize * 0.75f);
+	        var launchPoint = new Vector3(launchX, 0,0);
+	        var fromLaunchPoint = transform.position - launchPoint;
 			
-				   if (distanceFromLeftEdge02.magnitude < levelSpeed && distanceFromLeftEdge02.x <= 0)
+				   if (fromLaunchPoint.magnitude < levelSpeed && fromLaunchPoint.x <= 0)
 			{
 				 LaunchNextLevel();
 			}

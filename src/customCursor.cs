@@ -24,9 +24,9 @@ public class customCursor : MonoBehaviour {
 		
 		int TM = swordScript.TotalMeter;
 		// Each meter point shifts the heart 5 pixels, so a meter of 4 moves it 20 to the right.
-		float hearttransportation = (x - 211) + (TM * 5);
+		float heartX = (x - 211) + (TM * 5);
 		
 		GUI.Label (new Rect (x-sizeX/2,465,sizeX,108),meter);
-		GUI.DrawTexture(new Rect(hearttransportation, 483, 423, 77.2f), heart);
+		GUI.DrawTexture(new Rect(heartX, 483, 423, 77.2f), heart);
 	}
 }
